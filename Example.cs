@@ -1,7 +1,6 @@
 using System;
 using UnityEngine;
 
-// Plays the engine's part: shaders, object, frames.
 public static class Example
 {
 	public static FadeScript Create()

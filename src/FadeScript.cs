@@ -5,7 +5,7 @@ public class FadeScript : MonoBehaviour
 	private float StartAlpha;
 	public float FadingSpeed = 1;
 	
-	public Shader transparentShader = Shader.Find ("Transparent/Diffuse"); //can be any shader using a "_Color" property.
+	public Shader transparentShader; //can be any shader using a "_Color" property.
 	private float EndAlpha = 1;
 	private float Timer;
 	private bool FadingOn;
@@ -15,6 +15,9 @@ public class FadeScript : MonoBehaviour
 	{
 		if (oldShaders == null) {
 			oldShaders = new System.Collections.Generic.List<Shader>();
+		}
+		if (transparentShader == null) {
+			transparentShader = Shader.Find ("Transparent/Diffuse");
 		}
 	}
 	
@@ -61,6 +64,8 @@ public class FadeScript : MonoBehaviour
 		if (GetComponent<Renderer>() == null) {
 			return;
 		}
+
+		FadingOn = false;
 
 		if (oldShaders != null && oldShaders.Count == 0) {
 			foreach (Material material in GetComponent<Renderer>().materials) {

@@ -1,7 +1,6 @@
 // Stand-in for the Unity engine: only the members this project uses.
 using System;
 using System.Collections.Generic;
-using System.Linq;
 using System.Reflection;
 
 namespace UnityEngine
@@ -20,7 +19,7 @@ namespace UnityEngine
 
 		public T GetComponent<T>() where T : Component
 		{
-			return components.OfType<T>().FirstOrDefault();
+			return components.Find (component => component is T) as T;
 		}
 
 		public void SendMessage(string methodName)

@@ -44,7 +44,9 @@ public class FadeScriptTests
 		fade.FadeInstant (true);
 		Assert.All (materials, material => Assert.Equal (0, material.color.a));
 		Assert.Same (fade.transparentShader, materials[1].shader);
+		fade.FadeIn();
 		fade.FadeInstant (false);
+		Frames (1);
 		Assert.Equal (1, materials[0].color.a);
 		Assert.Equal (0, materials[1].color.a);
 		Assert.Equal ("Unlit/Texture", materials[1].shader.name);
