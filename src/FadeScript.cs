@@ -104,20 +104,20 @@ public class FadeScript : MonoBehaviour
 
 		Timer += Time.deltaTime;
 		
-		bool fadeCompleted2 = false;
+		bool fadeCompleted = false;
 		
-		int i2 = 0;
+		int i = 0;
 		foreach (Material mat in GetComponent<Renderer>().materials) { 
 			// Shaders are matched to materials by position in the material list.
-			Shader shader = oldShaders[i2];
-			i2+=1;
+			Shader shader = oldShaders[i];
+			i+=1;
 
 			// Mathf.Lerp clamps its factor to 0..1, so alpha lands exactly on EndAlpha; with
 			// FadingSpeed 2 that takes 0.5 seconds.
 			mat.color = new Color (mat.color.r, mat.color.g, mat.color.b, Mathf.Lerp (StartAlpha, EndAlpha, Timer * FadingSpeed));
 
 			if (mat.color.a == EndAlpha) {
-				fadeCompleted2 = true;
+				fadeCompleted = true;
 				
 				// Original shaders come back only at full visibility; a faded-out object keeps the
 				// transparent shader.
@@ -127,7 +127,7 @@ public class FadeScript : MonoBehaviour
 			}
 		}
 
-		if (fadeCompleted2) {
+		if (fadeCompleted) {
 			Timer = 0;
 			
 			FadingOn = false;
