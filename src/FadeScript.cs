@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using UnityEngine;
 
 public class FadeScript : MonoBehaviour
@@ -9,12 +10,12 @@ public class FadeScript : MonoBehaviour
 	private float EndAlpha = 1;
 	private float Timer;
 	private bool FadingOn;
-	private System.Collections.Generic.List<Shader> oldShaders = new System.Collections.Generic.List<Shader>();
+	private List<Shader> oldShaders = new List<Shader>();
 	
 	void Awake()
 	{
 		if (oldShaders == null) {
-			oldShaders = new System.Collections.Generic.List<Shader>();
+			oldShaders = new List<Shader>();
 		}
 		if (transparentShader == null) {
 			transparentShader = Shader.Find ("Transparent/Diffuse");
